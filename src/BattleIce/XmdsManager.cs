@@ -262,4 +262,323 @@ public interface AMD_XmdsManager_addPlayerAtt : Ice.AMDCallback
     void ice_response();
 }
 
+/// <summary>
+/// Callback object for XmdsManager.mountainKingRefreshNotify.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_mountainKingRefreshNotify : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.notifyBattleServer.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_notifyBattleServer : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.onFinishPickItem.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_onFinishPickItem : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.onMonsterDiedDrops.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_onMonsterDiedDrops : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.playerChangeSkill.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_playerChangeSkill : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.playerChuanGong.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_playerChuanGong : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.playerReady.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_playerReady : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerAvatar.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerAvatar : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerBasicData.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerBasicData : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerBattleEffect.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerBattleEffect : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPKLevel.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPKLevel : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPKMode.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPKMode : Ice.AMDCallback
+{
+    void ice_response(int ret__);
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPKValue.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPKValue : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPetBaseInfoChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPetBaseInfoChange : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPetDataChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPetDataChange : Ice.AMDCallback
+{
+    void ice_response(int ret__);
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPetFollowModeChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPetFollowModeChange : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPetPropertyChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPetPropertyChange : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPetSkillChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPetSkillChange : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerPropertyChange.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerPropertyChange : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerRemainBagCountData.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerRemainBagCountData : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerRemainTeamBagCountData.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerRemainTeamBagCountData : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerSkill.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerSkill : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshPlayerTeamData.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshPlayerTeamData : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshSummonMount.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshSummonMount : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.refreshTeamData.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_refreshTeamData : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.removeItem.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_removeItem : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.removePointUnit.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_removePointUnit : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.removeUnit.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_removeUnit : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.revivePlayer.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_revivePlayer : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.transferToPointPos.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_transferToPointPos : Ice.AMDCallback
+{
+    void ice_response(bool ret__);
+}
+
+/// <summary>
+/// Callback object for XmdsManager.transferUnit.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_transferUnit : Ice.AMDCallback
+{
+    void ice_response();
+}
+
+/// <summary>
+/// Callback object for XmdsManager.triggrBattleFunction.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.4")]
+public interface AMD_XmdsManager_triggrBattleFunction : Ice.AMDCallback
+{
+    void ice_response();
+}
 }

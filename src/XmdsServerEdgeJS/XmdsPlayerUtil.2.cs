@@ -2,7 +2,6 @@ using CommonAI;
 using CommonAIServer;
 using CommonLang;
 using Ice;
-using PomeloShare;
 using System;
 using XmdsCommon.Plugin;
 
@@ -50,6 +49,25 @@ namespace XmdsServerEdgeJS
                 // Any failure, including a missing member on the dynamic input, yields null rather
                 // than a partly built unit.
                 log.Error("createXmdsUnitData error: " + ex.Message, ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Copies the same-named members of effects onto a new property set. Any failure is
+        /// logged and yields null.
+        /// </summary>
+        public XmdsUnitProp createXmdsUnitProp(dynamic effects, string playerId)
+        {
+            try
+            {
+                XmdsUnitProp prop = new XmdsUnitProp();
+                ServerUtils.DynamicToObject(effects, prop);
+                return prop;
+            }
+            catch (Exception ex)
+            {
+                log.Error("createXmdsUnitProp error: " + playerId + ", " + ex.Message, ex);
                 return null;
             }
         }

@@ -1,12 +1,7 @@
 using System;
 using System.Web;
 using CommonLang.Log;
-using PomeloShare;
-using PomeloShare.Configuration;
-using PomeloShare.Rpc;
-using PomeloGlobal;
 using System.Web.Helpers;
-using PomeloMisc;
 using XmdsCommon.Plugin;
 
 namespace XmdsServerEdgeJS {

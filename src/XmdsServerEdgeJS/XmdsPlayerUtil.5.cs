@@ -1,8 +1,4 @@
 using CommonAI.Data;
-using CommonAI.XmdsConstConfig;
-using XmdsCommon.Data;
-using XmdsCommon.Human;
-using XmdsCommon.Mining;
 using XmdsCommon.Plugin;
 
 namespace XmdsServerEdgeJS{

@@ -1,19 +1,11 @@
 using Ice;
-using Ice.Component;
 using CommonAI;
 using CommonAI.Zone.Helper;
 using CommonAIServer;
 using CommonLang;
-using CommonLang.Callback;
-using CommonLang.json;
-using CommonLang.Model;
-using CommonLang.Packet;
-using CommonLang.runtime;
-using CommonLang.Util;
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using CommonLang.protos;
 using XmdsCommon.Plugin;
 
 namespace XmdsServerEdgeJS

@@ -1,15 +1,8 @@
 #region
 
 using CommonAI.Data;
-using CommonAI.Helpler;
-using CommonLang.Extend;
-using CommonLang.Util;
 using XmdsCommon.Plugin;
 using XmdsCommonServer;
-using XmdsCommonServer.Interface;
-using XmdsCommonServer.Model;
-using XmdsCommonServer.Util;
-using XmdsCommonServer.Xmds;
 using XmdsServerNode;
 using static CommonLang.Log.LoggerFactory;
 using Logger = CommonLang.Log.Logger;

@@ -1,9 +1,5 @@
-using CommonAIServer.Node.Storage;
 using System.Web;
-using CommonAIServer.Aoi;
-using CommonAIServer.Node.EntityDef;
 using CommonAI;
-using PomeloShare;
 
 namespace XmdsServerEdgeJS
 {

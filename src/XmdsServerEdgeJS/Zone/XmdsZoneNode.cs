@@ -4,7 +4,6 @@ using CommonLang.Log;
 using CommonLang;
 using CommonLang.Vector;
 using CommonAI.Data;
-using CommonAIServer.Util;
 using CommonAI.Zone;
 using XmdsCommonServer.Plugin.Units;
 using XmdsCommon.Plugin;

@@ -1,17 +1,10 @@
-using Amib.Threading;
 using CommonAI.Data;
-using CommonLang.Modeling;
 using System;
 using System.Collections.Generic;
 using XmdsCommon.Message;
 using XmdsCommon.Plugin;
 using XmdsCommonServer.Message;
 using XmdsCommonServer.Plugin;
-using XmdsConst;
-using XmdsServer.Edge.Edge;
-using XmdsServerEdgeJS.Edge;
-using XmdsServerEdgeJS.NodeX;
-using static XmdsServerNode.Node.Node;
 
 namespace XmdsServerEdgeJS.Zone
 {

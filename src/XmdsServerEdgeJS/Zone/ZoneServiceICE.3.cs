@@ -94,6 +94,35 @@ namespace XmdsServerEdgeJS.Zone
             }
         }
 
+        /// <summary>
+        /// Moves the player's unit to a named point of the zone's scene, turned to direction when
+        /// setDirection is true. False when the zone, the player, its unit or the point is unknown.
+        /// </summary>
+        public bool r2b_notify_transferToPointPos(string instanceId, string playerId, string point, bool setDirection, float direction)
+        {
+            XmdsZoneNode node = getZoneNode(instanceId);
+            XmdsPlayer player = getPlayer(playerId);
+            if (node == null || player == null || player.BindingActor == null)
+            {
+                return false;
+            }
+            CommonAI.Zone.ZoneEditor.PointData pointData = node.Node.SceneData.Points.Find(p => p.Name == point);
+            if (pointData == null)
+            {
+                return false;
+            }
+            InstanceUnit unit = player.BindingActor;
+            node.Node.QueueTaskAsync(() =>
+            {
+                unit.transport(pointData.X, pointData.Y, false, 0);
+                if (setDirection)
+                {
+                    unit.faceTo(direction);
+                }
+            });
+            return true;
+        }
+
         // 移除指定静态物件
         public void r2b_request_removePointUnit(string instanceId, int unitObjectId)
         {

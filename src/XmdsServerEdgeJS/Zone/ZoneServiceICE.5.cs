@@ -1,16 +1,11 @@
 using CommonAI.Data;
-using CommonAI.Model;
-using CommonAI.Role;
 using CommonAI.Zone.Helper;
 using CommonAI.Zone.Instance;
 using CommonLang;
-using CommonLang.Extension;
-using CommonLang.Util;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using CommonAIServer.Node;
-using XmdsCommonServer.Plugin.Events;
 using XmdsCommonServer.Plugin.Units;
 
 namespace XmdsServerEdgeJS.Zone

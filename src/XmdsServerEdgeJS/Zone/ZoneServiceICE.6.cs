@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using BattleIce;
+using CommonAI.ZoneServer.JSGModule;
 using XmdsCommonServer.Message;
 
 namespace XmdsServerEdgeJS.Zone

@@ -1,4 +1,3 @@
-using CommonAI.Message;
 using CommonAI.Zone.Helper;
 using CommonAI.Zone.Instance;
 using CommonAIServer;
@@ -8,7 +7,6 @@ using System.Runtime.ConstrainedExecution;
 using XmdsCommon.Message;
 using XmdsCommon.Plugin;
 using XmdsCommonServer.Message;
-using XmdsServerNode.ICEClient;
 using XmdsServerNode.Node.R2bNotify;
 using static XmdsCommon.Message.XmdsUnitBaseInfoEventB2C;
 

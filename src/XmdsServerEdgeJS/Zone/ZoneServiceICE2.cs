@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Helpers;
 using XmdsServerNode.Node.Interface;
-using CommonLang.Observable.Event;
 
 namespace XmdsServerEdgeJS.Zone
 {
@@ -244,9 +243,8 @@ namespace XmdsServerEdgeJS.Zone
 
                     CommonAI.Zone.Instance.InstanceUnit actor = new CommonAI.Zone.Instance.InstanceUnit();
                     XmdsCommonServer.Plugin.XmdsUnit vis = new XmdsCommonServer.Plugin.XmdsUnit();
-                    // The unit data comes from index 1 of the decoded JSON, while type, x and y
-                    // come from named fields of the same object.
-                    vis.unitData = data[1];
+                    // The unit data comes from the unitData field, beside type, x and y.
+                    vis.unitData = data["unitData"];
                     // The compute data is reset before the unit is attached to the actor and added
                     // to the scene.
                     vis.unitData.ResetComputeJson();
