@@ -101,7 +101,7 @@ namespace XmdsServerEdgeJS.Tests
             return node == null ? null : node.Node;
         }
 
-        public static string PlayerInput(string extra = "", int x = 10, int y = 20, int hp = 500)
+        public static string PlayerInput(int x = 10, int y = 20, int hp = 500, int pet = 1)
         {
             return "{connectServerId:'conn1',uid:'u1',robot:true," +
                 "tempData:{x:" + x + ",y:" + y + ",direction:1,flag:'f',hp:" + hp + "},unitTemplateID:1," +
@@ -114,7 +114,7 @@ namespace XmdsServerEdgeJS.Tests
                 "level:3,name:'pet',Qcolor:1,templateId:7,Icon:'i',upGradeLevel:1},petEffect:{HP:150,MP:40}," +
                 "petSkill:[],petMode:1,sceneData:{allowAutoGuard:0}," +
                 "tasks:[{QuestID:1,State:1,Attributes:[{key:'TaskType',value:'3'},{key:'TargetID',value:'55'}]}]," +
-                "flags:[['f1','1']],playerEntered:true,addTestPetData:1" + extra + "}";
+                "flags:[['f1','1']],playerEntered:true,addTestPetData:" + pet + "}";
         }
 
         public XmdsPlayer Enter(string playerId, string instanceId, string input = null)
