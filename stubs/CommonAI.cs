@@ -397,6 +397,16 @@ namespace CommonAI.Zone.Instance
             return null;
         }
 
+        public List<InstanceItem> GetAllItems()
+        {
+            List<InstanceItem> list = new List<InstanceItem>();
+            foreach (var o in objects.Values)
+            {
+                if (o is InstanceItem) list.Add((InstanceItem)o);
+            }
+            return list;
+        }
+
         public void GetAllUnits(List<InstanceUnit> list)
         {
             foreach (var o in objects.Values)
