@@ -41,7 +41,7 @@ namespace XmdsServerEdgeJS.Tests
 
         public void eventNotify(string eventType, string msg)
         {
-            Events.Add(Tuple.Create(eventType, (dynamic)Json.Decode(msg)));
+            Events.Add(new Tuple<string, dynamic>(eventType, Json.Decode(msg)));
         }
 
         public void Dispose()
