@@ -9,15 +9,11 @@ namespace Ice
 {
     public enum FormatType
     {
-        DefaultFormat,
-        CompactFormat,
-        SlicedFormat
+        DefaultFormat
     }
 
     public enum DispatchStatus
     {
-        DispatchOK,
-        DispatchUserException,
         DispatchAsync
     }
 
