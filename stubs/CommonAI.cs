@@ -331,14 +331,19 @@ namespace CommonAI.Zone.Instance
         public int AllSpellsCount { get { return 0; } }
         public int AllPlayersCount { get { return count<InstancePlayer>(); } }
 
-        private int count<T>()
+        private int count<T>() where T : InstanceZoneObject
         {
-            int n = 0;
+            return all<T>().Count;
+        }
+
+        private List<T> all<T>() where T : InstanceZoneObject
+        {
+            List<T> list = new List<T>();
             foreach (var o in objects.Values)
             {
-                if (o is T) n++;
+                if (o is T) list.Add((T)o);
             }
-            return n;
+            return list;
         }
 
         public uint AddObject(InstanceZoneObject obj)
@@ -389,30 +394,17 @@ namespace CommonAI.Zone.Instance
 
         public InstancePlayer getPlayerByUUID(string uuid)
         {
-            foreach (var o in objects.Values)
-            {
-                InstancePlayer p = o as InstancePlayer;
-                if (p != null && p.PlayerUUID == uuid) return p;
-            }
-            return null;
+            return all<InstancePlayer>().Find(p => p.PlayerUUID == uuid);
         }
 
         public List<InstanceItem> GetAllItems()
         {
-            List<InstanceItem> list = new List<InstanceItem>();
-            foreach (var o in objects.Values)
-            {
-                if (o is InstanceItem) list.Add((InstanceItem)o);
-            }
-            return list;
+            return all<InstanceItem>();
         }
 
         public void GetAllUnits(List<InstanceUnit> list)
         {
-            foreach (var o in objects.Values)
-            {
-                if (o is InstanceUnit) list.Add((InstanceUnit)o);
-            }
+            list.AddRange(all<InstanceUnit>());
         }
 
         private void remove<T>(uint id) where T : InstanceZoneObject
