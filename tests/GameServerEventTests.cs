@@ -42,6 +42,8 @@ namespace XmdsServerEdgeJS.Tests
             e = Events.Last().Item2;
             Assert.Equal("playerEvent", Events.Last().Item1);
             Assert.Equal(new object[] { "interActiveItem", 10, (int)box.ID, 4, true, 12, 13 }, new object[] { e.obj, e.templateId, e.id, e.itemType, e.isPickAll, e.clientpx, e.clientpy });
+            Assert.True(zone.PickItem(zone.getUnit(1), item(11, false, null)));
+            Assert.Equal(2, Events.Count);
         }
 
         [Fact]

@@ -97,6 +97,8 @@ namespace XmdsServerEdgeJS.Tests
             Assert.Equal(9, LastR2B<PlayerPKValueChangeEventR2B>("p1").ChangeValue);
             Call("refreshPlayerPKLevel", "p1", 4);
             Assert.Equal(4, (int)LastR2B<PlayerPKLevelChangeEventR2B>("p1").CurPKLv);
+            Service.getPlayer("p1").BindingObject = null;
+            Assert.Equal(0, Call("refreshPlayerPKMode", "p1", true, 3).readInt());
         }
 
         [Fact]

@@ -75,9 +75,10 @@ namespace XmdsServerEdgeJS.Tests
             Enter("p2", "z1");
             Enter("p3", "z1");
             object reply = null;
+            Service.getPlayer("p1").SetAttribute("k", 1);
             Service.PlayerLeave("p1", "z2", false, (e, r) => reply = r);
             Assert.Equal("done", reply);
-            Assert.NotNull(Service.getPlayer("p1"));
+            Assert.True(Service.getPlayer("p1").IsAttribute("k"));
             Service.PlayerLeave("p1", "z1", false, (e, r) => reply = r);
             Assert.Null(Service.getPlayer("p1"));
             Assert.Null(Node("z1").Zone.getPlayerByUUID("p1"));
@@ -142,6 +143,9 @@ namespace XmdsServerEdgeJS.Tests
             Assert.Equal("[{\"key\":101,\"value\":1000}]", CallString("getPlayerSkillCDTime", "p1"));
             Assert.True(Call("canUseItem", "p1").readBool());
             Assert.IsType<PlayerNotExistException>(Invoke("canUseItem", "nobody").Exception);
+            Service.getPlayer("p1").BindingObject = null;
+            Assert.IsType<PlayerNotExistException>(Invoke("getPlayerPKInfoData", "p1").Exception);
+            Assert.IsType<PlayerNotExistException>(Invoke("canUseItem", "p1").Exception);
         }
 
         [Fact]

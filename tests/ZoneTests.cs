@@ -136,6 +136,8 @@ namespace XmdsServerEdgeJS.Tests
             ((XmdsCommonServer.Plugin.XmdsVirtual)player.BindingActor.Virtual).InPVP = true;
             Assert.Equal(1, CreateZone("z2", null, "p1"));
             Assert.Null(Node("z2"));
+            player.BindingObject = null;
+            Assert.Equal(0, CreateZone("z2", null, "p1"));
 
             long max = ZoneNodeManager.NodeConfig.SYSTEM_MAX_HEAP_SIZE_MB;
             ZoneNodeManager.NodeConfig.SYSTEM_MAX_HEAP_SIZE_MB = 0;

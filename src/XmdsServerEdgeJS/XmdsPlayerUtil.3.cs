@@ -28,8 +28,8 @@ namespace XmdsServerEdgeJS {
         }
 
         /// <summary>
-        /// Builds a pet from its four parts in order. Any part that throws aborts the whole pet and
-        /// yields null, never a partly filled PetData.
+        /// Builds a pet from its four parts in order. Any part that throws or comes back null aborts
+        /// the whole pet and yields null, never a partly filled PetData.
         /// </summary>
         public PetData createPetData(dynamic petBase, dynamic petEffect, dynamic petSkill, dynamic petMode) {
             try {
@@ -49,6 +49,9 @@ namespace XmdsServerEdgeJS {
 
                 XmdsPetConifg petConfig = createPetConfig(petMode);
                 petData.PetConfig = petConfig;
+                if (baseInfo == null || unitProp == null || petConfig == null) {
+                    return null;
+                }
                 return petData;
             } catch (Exception ex) {
                 log.Error($"createPetData error: {ex.Message}", ex);

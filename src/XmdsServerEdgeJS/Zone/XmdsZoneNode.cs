@@ -271,11 +271,16 @@ namespace XmdsServerEdgeJS.Zone
         /// <summary>
         /// Reports an item pickup to the game server. An item whose sync info carries DropItem data
         /// is sent as a "pickItem" area event. Any other item is sent as an "interActiveItem"
-        /// player event with the item's position and pick-all flag.
+        /// player event with the item's position and pick-all flag. A unit that is not a player
+        /// reports nothing.
         /// </summary>
         void zone_onUnitGotInstanceItem(CommonAI.Zone.Instance.InstanceZone zone, CommonAI.Zone.Instance.InstanceUnit unit, CommonAI.Zone.Instance.InstanceItem item)
         {
             CommonAI.Zone.Instance.InstancePlayer player = unit as CommonAI.Zone.Instance.InstancePlayer;
+            if (player == null)
+            {
+                return;
+            }
             string pid = player.PlayerUUID;
             XmdsDropableInstanceItem dropItem = item as XmdsDropableInstanceItem;
             XmdsItemProperties props = dropItem.Info.Properties as XmdsItemProperties;

@@ -261,7 +261,7 @@ namespace XmdsServerEdgeJS.Zone
             if ((!forceCreate) && (playerId != null && playerId.Length > 0))
             {
                 XmdsPlayer player = getPlayer(playerId);
-                if (player != null && player.BindingActor.IsActive && player.BindingActor.Virtual.IsInPVP())
+                if (player != null && player.BindingActor != null && player.BindingActor.IsActive && player.BindingActor.Virtual.IsInPVP())
                 {
                     // Error code 1 means creation was refused because the player is in PVP; the
                     // caller still receives it through cb and no exception is thrown.
@@ -561,6 +561,9 @@ namespace XmdsServerEdgeJS.Zone
                         else
                         {
                             this.log.Warn(instanceId + " leave player " + player.InstanceId + player.Node);
+                            // The kept player belongs to the newer zone: the earlier zone's node
+                            // looks up its own actor and the player is not disposed.
+                            player = null;
                         }
                     }
                 }
@@ -598,8 +601,7 @@ namespace XmdsServerEdgeJS.Zone
             }
             finally
             {
-                // The player object is disposed even when it was kept in the map because the
-                // instance ids differed.
+                // Only a player taken out of the map is disposed.
                 if (player != null) player.Dispose();
             }
         }

@@ -45,7 +45,7 @@ namespace XmdsServerEdgeJS.Zone
             {
                 if (isLook)
                 {
-                    if (player.BindingActor.IsActive && player.BindingActor.Virtual.IsInPVP())
+                    if (player.BindingActor != null && player.BindingActor.IsActive && player.BindingActor.Virtual.IsInPVP())
                     {
                         pKMode = 1;
                     }

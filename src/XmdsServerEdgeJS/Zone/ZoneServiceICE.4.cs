@@ -79,7 +79,7 @@ namespace XmdsServerEdgeJS.Zone
         public void r2b_get_canUseItem(string playerId, Action<bool> cb, Action<Exception> err)
         {
             XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
-            if (player!=null)
+            if (player != null && player.BindingActor != null)
             {
                 XmdsCommonServer.Plugin.XmdsVirtual virtual_data = (XmdsCommonServer.Plugin.XmdsVirtual)player.BindingActor.Virtual;
                 cb(virtual_data.CanUseItem());
@@ -391,7 +391,7 @@ namespace XmdsServerEdgeJS.Zone
         public void r2b_get_getPlayerPKInfoData(string playerId, Action<dynamic> cb, Action<Exception> err)
         {
             XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
-            if (player != null)
+            if (player != null && player.BindingActor != null)
             {
                 XmdsCommon.Plugin.XmdsUnitProperties property = player.BindingActor.Properties as XmdsCommon.Plugin.XmdsUnitProperties;
 
