@@ -18,15 +18,15 @@ namespace XmdsServerEdgeJS
                 // Each element must expose tag, fileName and effectType members, which are read
                 // through the dynamic binder at run time; a missing member or an unconvertible
                 // value throws and ends the whole list.
-                foreach (var tmpAvatartInfoList in input)
+                foreach (var avatar in input)
                 {
-                    XmdsCommon.Plugin.XmdsAvatarInfo tmpOfferinfo = new XmdsCommon.Plugin.XmdsAvatarInfo
+                    XmdsCommon.Plugin.XmdsAvatarInfo avatarInfo = new XmdsCommon.Plugin.XmdsAvatarInfo
                     {
-                        PartTag = (XmdsCommon.Plugin.XmdsAvatarInfo.XmdsAvatar)tmpAvatartInfoList.tag,
-                        FileName = (string)tmpAvatartInfoList.fileName,
-                        EffectType = (byte)tmpAvatartInfoList.effectType
+                        PartTag = (XmdsCommon.Plugin.XmdsAvatarInfo.XmdsAvatar)avatar.tag,
+                        FileName = (string)avatar.fileName,
+                        EffectType = (byte)avatar.effectType
                     };
-                    retAvatarInfoList.Add(tmpOfferinfo);
+                    retAvatarInfoList.Add(avatarInfo);
                 }
                 // An empty input gives an empty list, not null.
                 return retAvatarInfoList;

@@ -14,15 +14,15 @@ namespace XmdsServerEdgeJS {
         /// </summary>
         public SceneInfo createSceneInfo(dynamic sceneData) {
             try {
-                int ret = (int)sceneData.allowAutoGuard;
+                int allowAutoGuard = (int)sceneData.allowAutoGuard;
                 SceneInfo info = new SceneInfo();
                 info.AllowAutoGuard = true;
-                if (ret == 1) {
+                if (allowAutoGuard == 1) {
                     info.AllowAutoGuard = false;
                 }
                 return info;
             } catch (Exception ex) {
-                log.Error($"createPetConfig error: {ex.Message}", ex);
+                log.Error($"createSceneInfo error: {ex.Message}", ex);
                 return null;
             }
         }

@@ -411,13 +411,13 @@ namespace XmdsServerEdgeJS.Zone
                 // instead of being rejected (2.9 becomes 2). A missing field still throws, because
                 // null cannot be cast to int.
                 int type = (int)tempData.changeType;
-                int noticeType = (int)tempData.valueType;
+                int valueType = (int)tempData.valueType;
                 int value = (int)tempData.value;
                 int duration = (int)tempData.duration;
                 // timestamp is read as long, so it accepts values beyond int range, while the four
                 // fields above are read as int.
                 long timestamp = (long)tempData.timestamp;
-                ZoneServiceICE.InstanceICE.r2b_notify_refreshPlayerPropertyChange(playerId, type, noticeType, value, duration, timestamp);
+                ZoneServiceICE.InstanceICE.r2b_notify_refreshPlayerPropertyChange(playerId, type, valueType, value, duration, timestamp);
                 cb__.ice_response();
             }
             catch (Exception e)

@@ -24,17 +24,17 @@ namespace XmdsServerEdgeJS.Zone
         /// Not readonly because OnNetReconnect may replace it; SendToClient always uses whichever
         /// session is current.
         /// </summary>
-        private IFastSession connectServerId;
+        private IFastSession session;
         private readonly string uid;
         private HashMap<string, object> attributes = new HashMap<string, object>(1);
 
-        public XmdsPlayer(ZoneService svc, string uuid, string uid, IFastSession connectServerId, XmdsZoneNode node)
+        public XmdsPlayer(ZoneService svc, string uuid, string uid, IFastSession session, XmdsZoneNode node)
         {
             this.node = node;
             this.service = svc;
             this.player_uuid = uuid;
             this.instanceId = node.InstanceID;
-            this.connectServerId = connectServerId;
+            this.session = session;
             this.uid = uid;
         }
 
@@ -55,7 +55,7 @@ namespace XmdsServerEdgeJS.Zone
 
         public IFastSession ConnectServerId
         {
-            get { return connectServerId; }
+            get { return session; }
         }
 
         public string Uid
@@ -63,17 +63,17 @@ namespace XmdsServerEdgeJS.Zone
             get { return uid; }
         }
 
-        public void OnNetReconnect(string connetorId, IFastSession session)
+        public void OnNetReconnect(string connectorId, IFastSession session)
         {
 
 
             // The session is swapped only when the reconnect comes through the same connector as
             // the current session; a null on either side or a different connector leaves the old
             // session in place.
-            if (connectServerId != null && connectServerId.ConnectorId != null
-            && connetorId != null && connectServerId.ConnectorId.Equals(connetorId))
+            if (this.session != null && this.session.ConnectorId != null
+            && connectorId != null && this.session.ConnectorId.Equals(connectorId))
             {
-                connectServerId = session;
+                this.session = session;
             }
 
         }
@@ -125,7 +125,7 @@ namespace XmdsServerEdgeJS.Zone
         {
             // Routes by session, uid and instance id together; after a reconnect the new session
             // is used automatically.
-            FastStream.instance().Send(connectServerId, uid, instanceId, msg);
+            FastStream.instance().Send(session, uid, instanceId, msg);
         }
 
         /// <summary>

@@ -221,12 +221,12 @@ namespace XmdsServerEdgeJS.Zone
                     for (int i = 0; i < quests.Count; i++)
                     {
                         QuestData q = quests[i];
-                        int taksType = XmdsQuestData.GetTaskType(q);
+                        int taskType = XmdsQuestData.GetTaskType(q);
                         int targetId = XmdsQuestData.GetTargetID(q);
                         bool targetComplete = XmdsQuestData.IsTargetComplete(q);
                         // A quest item may be picked up only while the player holds an unfinished
                         // quest of task type 3 whose target is this item's template.
-                        if (!targetComplete && taksType == 3 && targetId == item.Info.TemplateID)
+                        if (!targetComplete && taskType == 3 && targetId == item.Info.TemplateID)
                         {
                             return true;
                         }

@@ -101,13 +101,13 @@ namespace XmdsServerEdgeJS.Zone
             XmdsZoneNode node = getZoneNode(instanceId);
             if (node != null)
             {
-                TriggerEventR2B triggerE = param as TriggerEventR2B;
-                if (triggerE != null)
+                TriggerEventR2B triggerEvent = param as TriggerEventR2B;
+                if (triggerEvent != null)
                 {
                     ((CommonAI.Zone.Instance.InstanceZone)node.Node.Zone).RecvMessageFromGameServer(new CommonAI.ZoneServer.SendMessageR2B()
                     {
-                        Message = triggerE.message,
-                        TriggerUnits = triggerE.TriggerUnits
+                        Message = triggerEvent.message,
+                        TriggerUnits = triggerEvent.TriggerUnits
                     });
                 }
                 else
@@ -195,7 +195,7 @@ namespace XmdsServerEdgeJS.Zone
             }
         }
 
-        public void onNetReconnect(string connetorId, Pomelo.IFastSession session)
+        public void onNetReconnect(string connectorId, Pomelo.IFastSession session)
         {
             try
             {
@@ -203,13 +203,13 @@ namespace XmdsServerEdgeJS.Zone
                 {
                     foreach (XmdsPlayer player in players.Values)
                     {
-                        player.OnNetReconnect(connetorId, session);
+                        player.OnNetReconnect(connectorId, session);
                     }
                 }
             }
             catch (Exception e)
             {
-                this.log.Error("onNetReconnect catch: " + connetorId + ", " + e);
+                this.log.Error("onNetReconnect catch: " + connectorId + ", " + e);
             }
         }
 
@@ -266,8 +266,8 @@ namespace XmdsServerEdgeJS.Zone
                     // Error code 1 means creation was refused because the player is in PVP; the
                     // caller still receives it through cb and no exception is thrown.
                     errCode = 1; //pvp状态下不创建关卡，防止玩家在助战中可以进迷宫拿奖励的BUG
-                    var xa3 = player.BindingActor.Virtual as XmdsVirtual;
-                    log.Warn("PVP状态下传送2：" + xa3.mUnit.PlayerUUID + ", 场景ID: " + xa3.mUnit.Parent.GetSceneID() + ",hateInfo: " + xa3.GetHateSystem().GetHatePlayerInfo() + ", 触发PVP玩家：" + xa3.mPvpTriggerPlayerId);
+                    var xmdsVirtual = player.BindingActor.Virtual as XmdsVirtual;
+                    log.Warn("PVP状态下传送2：" + xmdsVirtual.mUnit.PlayerUUID + ", 场景ID: " + xmdsVirtual.mUnit.Parent.GetSceneID() + ",hateInfo: " + xmdsVirtual.GetHateSystem().GetHatePlayerInfo() + ", 触发PVP玩家：" + xmdsVirtual.mPvpTriggerPlayerId);
                 }
             }
 
@@ -438,7 +438,7 @@ namespace XmdsServerEdgeJS.Zone
                 // such defaults and must be present.
                 int x = 0, y = 0;
                 float direction = 0;
-                string FlagName = obj.tempData.flag;
+                string flagName = obj.tempData.flag;
                 if (obj.tempData["x"] != null)
                 {
                     x = (int)obj.tempData.x;
@@ -470,12 +470,12 @@ namespace XmdsServerEdgeJS.Zone
                     serverData.Tasks.Add(data);
                 }
                 //关卡FLAG
-                foreach (var flagar in obj.flags)
+                foreach (var flag in obj.flags)
                 {
                     var pair = new XmdsQuestFlag();
                     // Each flag entry is a two-element array: name first, value second.
-                    pair.FlagName = flagar[0];
-                    pair.FlagValue = flagar[1];
+                    pair.FlagName = flag[0];
+                    pair.FlagValue = flag[1];
                     serverData.QuestFlags.Add(pair);
                 }
                 serverData.PlayerEntered = obj.playerEntered;
@@ -484,7 +484,7 @@ namespace XmdsServerEdgeJS.Zone
                 {
                     Pos = new CommonLang.Vector.Vector2(x, y),
                     direction = direction,
-                    FlagName = FlagName,
+                    FlagName = flagName,
                     UnitData = new CommonAI.ZoneServer.CreateUnitInfoR2B
                     {
                         Force = serverData.BaseInfo.force,

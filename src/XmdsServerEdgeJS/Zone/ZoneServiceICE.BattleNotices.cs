@@ -19,32 +19,32 @@ namespace XmdsServerEdgeJS.Zone
             {
                 XmdsCommonServer.Message.PlayerSkillChangeEventR2B evt = new XmdsCommonServer.Message.PlayerSkillChangeEventR2B();
 
-                List<XmdsCommon.Plugin.GameSkill> inner = new List<XmdsCommon.Plugin.GameSkill>();
+                List<XmdsCommon.Plugin.GameSkill> skillList = new List<XmdsCommon.Plugin.GameSkill>();
 
                 // Each dynamic entry must carry id, level, type, talentLevel, skillTime and
                 // cdTime; any missing member throws before the event is sent.
                 foreach (var skill in skills)
                 {
-                    XmdsCommon.Plugin.GameSkill tmp = new XmdsCommon.Plugin.GameSkill();
+                    XmdsCommon.Plugin.GameSkill gameSkill = new XmdsCommon.Plugin.GameSkill();
 
-                    tmp.SkillID = (int)skill.id;
-                    tmp.SkillLevel = (int)skill.level;
-                    tmp.SkillType = (CommonAI.Zone.Helper.XmdsSkillType)skill.type;
+                    gameSkill.SkillID = (int)skill.id;
+                    gameSkill.SkillLevel = (int)skill.level;
+                    gameSkill.SkillType = (CommonAI.Zone.Helper.XmdsSkillType)skill.type;
                     // talentLevel must hold at least three entries; a shorter array makes the
                     // dynamic index throw and aborts the whole refresh, and no event is sent.
-                    tmp.TalentSkillLevel1 = (int)skill.talentLevel[0];
-                    tmp.TalentSkillLevel2 = (int)skill.talentLevel[1];
-                    tmp.TalentSkillLevel3 = (int)skill.talentLevel[2];
-                    tmp.SkillTimestampMS = (long)skill.skillTime;
-                    tmp.SkillCDDecreasePercent = (int)skill.cdTime;
+                    gameSkill.TalentSkillLevel1 = (int)skill.talentLevel[0];
+                    gameSkill.TalentSkillLevel2 = (int)skill.talentLevel[1];
+                    gameSkill.TalentSkillLevel3 = (int)skill.talentLevel[2];
+                    gameSkill.SkillTimestampMS = (long)skill.skillTime;
+                    gameSkill.SkillCDDecreasePercent = (int)skill.cdTime;
 
-                    inner.Add(tmp);
+                    skillList.Add(gameSkill);
                 }
 
                 // operateID is truncated to a byte before the enum cast, so only its low 8 bits
                 // count; for example 257 becomes 1.
                 evt.OperateID = (XmdsCommonServer.Message.PlayerSkillChangeEventR2B.SkillOperate)((byte)operateID);
-                evt.SkillList = inner;
+                evt.SkillList = skillList;
 
                 player.ReceiveMsgR2B(evt);
             }

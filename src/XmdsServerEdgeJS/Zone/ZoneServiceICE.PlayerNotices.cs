@@ -39,7 +39,7 @@ namespace XmdsServerEdgeJS.Zone
         /// </summary>
         public void r2b_notify_refreshPlayerPKMode(string playerId, bool isLook, dynamic model, System.Action<int> cb, System.Action<Exception> err)
         {
-            int pKMode = 0;
+            int pkMode = 0;
             XmdsPlayer player = getPlayer(playerId);
             if (player != null)
             {
@@ -47,13 +47,13 @@ namespace XmdsServerEdgeJS.Zone
                 {
                     if (player.BindingActor != null && player.BindingActor.IsActive && player.BindingActor.Virtual.IsInPVP())
                     {
-                        pKMode = 1;
+                        pkMode = 1;
                     }
                     else
                     {
-                        pKMode = 0;
+                        pkMode = 0;
                     }
-                    if (pKMode == 1)
+                    if (pkMode == 1)
                     {
                         XmdsVirtual xmdsVirtual = player.BindingActor.Virtual as XmdsVirtual;
                         // xmdsVirtual comes from an as-cast. This line only runs after IsInPVP()
@@ -70,7 +70,7 @@ namespace XmdsServerEdgeJS.Zone
             }
             // cb always runs, even when the player is not found, so the caller always gets an
             // answer, which is 0 in that case.
-            cb(pKMode);
+            cb(pkMode);
         }
         public void r2b_notify_refreshPlayerPKValue(string playerId, int value)
         {

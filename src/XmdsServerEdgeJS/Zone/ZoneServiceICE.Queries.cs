@@ -45,7 +45,7 @@ namespace XmdsServerEdgeJS.Zone
                     {
                         List<CommonAI.Zone.ZoneEditor.RegionData> data = zone.Data.Regions;
 
-                        List<EdgeRegionData> tmp = new List<EdgeRegionData>();
+                        List<EdgeRegionData> regions = new List<EdgeRegionData>();
                         foreach (CommonAI.Zone.ZoneEditor.RegionData item in data)
                         {
                             // Only regions whose instance flag exists and is enabled are returned,
@@ -55,10 +55,10 @@ namespace XmdsServerEdgeJS.Zone
                             {
                                 EdgeRegionData edgeRegionData = new EdgeRegionData(item);
                                 edgeRegionData.Enable = true;
-                                tmp.Add(edgeRegionData);
+                                regions.Add(edgeRegionData);
                             }                            
                         }
-                        cb(tmp);
+                        cb(regions);
                     }
                     catch (Exception e1)
                     {
@@ -422,16 +422,16 @@ namespace XmdsServerEdgeJS.Zone
             if (node!=null)
             {
                 node.Node.QueueTaskAsync((CommonAI.Zone.ZoneEditor.EditorScene zone) => {
-                    CommonAI.Zone.Instance.InstanceUnit ret = zone.getPlayerByUUID(playerId.ToString());                    
-                    if (ret != null)
+                    CommonAI.Zone.Instance.InstanceUnit player = zone.getPlayerByUUID(playerId.ToString());                    
+                    if (player != null)
                     {
                         CommonAI.Zone.UnitGuardAction action = new CommonAI.Zone.UnitGuardAction();
                         action.guard = enable;
-                        action.object_id = ret.ID;
+                        action.object_id = player.ID;
                         // Forces the state change to be sent to the client even though the request
                         // came from the game logic server rather than the player.
                         action.forceNotify = true;
-                        ret.Parent.pushAction(action);
+                        player.Parent.pushAction(action);
                         log.Debug("--------autoBattle from gs: playerId=" + playerId + " area=" + node.Node.Name + " instanceId=" + instanceId);
                     }
                     else

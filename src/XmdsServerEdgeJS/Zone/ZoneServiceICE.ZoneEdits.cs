@@ -17,7 +17,7 @@ namespace XmdsServerEdgeJS.Zone
 
             // Values are cast and copied out here, on the calling thread, so a missing or mistyped
             // JSON field throws before any work is queued.
-            dynamic datasss = new
+            dynamic unitArgs = new
             {
                 name = (string)(init.name),
                 force = (byte)(init.force),
@@ -43,11 +43,11 @@ namespace XmdsServerEdgeJS.Zone
                     // The copied values are read later, inside the zone's own task, rather than on
                     // the calling thread.
                     int unitId = ((InstanceZone)zone).AddUnit(unitTemplateID,
-                    datasss.name, datasss.force, datasss.flag,
-                    datasss.x, datasss.y, datasss.direction,
-                    datasss.lifeEndTime, datasss.lifeTime, datasss.showLifeTime,
-                    datasss.maxPickPlayers, datasss.maxPickTimes, datasss.gotInterval,
-                    datasss.offset, datasss.playerId, zone);
+                    unitArgs.name, unitArgs.force, unitArgs.flag,
+                    unitArgs.x, unitArgs.y, unitArgs.direction,
+                    unitArgs.lifeEndTime, unitArgs.lifeTime, unitArgs.showLifeTime,
+                    unitArgs.maxPickPlayers, unitArgs.maxPickTimes, unitArgs.gotInterval,
+                    unitArgs.offset, unitArgs.playerId, zone);
 
                     // When the node exists, cb runs later from the queued task rather than before
                     // this method returns.

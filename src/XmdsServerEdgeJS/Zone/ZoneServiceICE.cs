@@ -22,13 +22,13 @@ namespace XmdsServerEdgeJS.Zone {
         }
 
         public void r2b_notify_notifyBattleServer(string instanceId, string name, dynamic param) {
-            R2BNotifyMessage r2bNotifyMesage = R2bNotifyManager.GetR2bNotifyMessage(name);
+            R2BNotifyMessage r2bNotifyMessage = R2bNotifyManager.GetR2bNotifyMessage(name);
             // Names with no registered message are ignored without error.
-            if (r2bNotifyMesage != null) {
+            if (r2bNotifyMessage != null) {
                 // The dynamic fields are copied onto the looked-up message before it is forwarded
                 // to the instance.
-                ServerUtils.DynamicToObject(param, r2bNotifyMesage);
-                notifyBattleServer(instanceId, r2bNotifyMesage);
+                ServerUtils.DynamicToObject(param, r2bNotifyMessage);
+                notifyBattleServer(instanceId, r2bNotifyMessage);
             }
         }
 
