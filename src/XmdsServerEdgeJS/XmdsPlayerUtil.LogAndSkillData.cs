@@ -1,13 +1,9 @@
-#region
-
 using CommonAI.Data;
 using XmdsCommon.Plugin;
 using XmdsCommonServer;
 using XmdsServerNode;
 using static CommonLang.Log.LoggerFactory;
 using Logger = CommonLang.Log.Logger;
-
-#endregion
 
 namespace XmdsServerEdgeJS
 {

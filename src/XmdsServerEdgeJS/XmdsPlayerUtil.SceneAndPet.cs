@@ -44,8 +44,7 @@ namespace XmdsServerEdgeJS {
                 UnitSkillData skillData = createXmdsUnitSkillInfo(petSkill);
                 // Only the normal skill set is kept for the pet; other sets in the returned
                 // UnitSkillData are dropped.
-                XmdsUnitSkillInfo skillInfo = skillData.normalSkill;
-                petData.SkillInfo = skillInfo;
+                petData.SkillInfo = skillData.normalSkill;
 
                 XmdsPetConifg petConfig = createPetConfig(petMode);
                 petData.PetConfig = petConfig;

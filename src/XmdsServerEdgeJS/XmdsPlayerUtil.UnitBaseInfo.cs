@@ -23,10 +23,9 @@ namespace XmdsServerEdgeJS{
 			xmdsUnitBaseInfo.UnitLv = (int)input.level;
 			xmdsUnitBaseInfo.VIPLv = (int)input.vip;
 			xmdsUnitBaseInfo.StateLv = (byte)input.upLevel;
-			int num = (int)input.beReward;
 			// The reward flag is narrowed to a byte before becoming the state enum, so only its
 			// low 8 bits survive.
-			xmdsUnitBaseInfo.SPState = (XmdsConstConfig.SpecialState)((byte)num);
+			xmdsUnitBaseInfo.SPState = (XmdsConstConfig.SpecialState)(byte)(int)input.beReward;
 			xmdsUnitBaseInfo.logicServerId = (int)input.logicServerId;
 			xmdsUnitBaseInfo.sex = (byte)input.sex;
 			xmdsUnitBaseInfo.uuid = (string)input.uuid;

@@ -146,9 +146,7 @@ namespace XmdsServerEdgeJS.Zone
 
         public InstancePlayer getInstancePlayer()
         {
-            // The cast assumes the node is a ZoneNode; any other node type throws
-            // InvalidCastException.
-            return ((CommonAIServer.Node.ZoneNode)node.Node).GetPlayer(player_uuid);
+            return node.Node.GetPlayer(player_uuid);
 
         }
 

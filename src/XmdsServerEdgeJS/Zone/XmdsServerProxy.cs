@@ -35,9 +35,8 @@ namespace XmdsServerEdgeJS.Zone
             XmdsPlayer player = ZoneService.Instance.getPlayer(playerUUID);
             if (player != null)
             {
-                // The cast assumes the player's node is a ZoneNode; the message is dropped if no
-                // client is found.
-                CommonAIServer.Node.ZoneNode.PlayerClient client = ((CommonAIServer.Node.ZoneNode)player.Node).GetPlayerClient(playerUUID);
+                // The message is dropped if no client is found.
+                CommonAIServer.Node.ZoneNode.PlayerClient client = player.Node.GetPlayerClient(playerUUID);
                 if (client != null)
                 {
                     // The second argument is always false here.

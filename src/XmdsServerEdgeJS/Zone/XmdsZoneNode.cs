@@ -108,10 +108,10 @@ namespace XmdsServerEdgeJS.Zone
             // The zone events can only be subscribed after Start, because the cast goes through
             // node.Zone.
             node.Start(instanceID, mapTemplateId, args.monsterHard, (byte)args.allowAutoGuard, args.calPKValue, averageLevel, floorRatio, propRatio, killInterval, killFullNum, killFullCollSec, args.usespaceDiv, (SceneType)sceneType, createAreaData, (XmdsConstConfig.AreaType)areaType, usespaceDiv, isCanRiding);
-            ((CommonAI.Zone.Instance.InstanceZone)((CommonAIServer.Node.BaseZoneNode)node).Zone).OnUnitGotInstanceItem += zone_onUnitGotInstanceItem;
-            ((CommonAI.Zone.Instance.InstanceZone)((CommonAIServer.Node.BaseZoneNode)node).Zone).OnUnitPickUnit += zone_onUnitPickUnit;
-            ((CommonAI.Zone.Instance.InstanceZone)((CommonAIServer.Node.BaseZoneNode)node).Zone).OnSendMessageToGS += zone_onSendMessageToGS;
-            ((CommonAI.Zone.Instance.InstanceZone)((CommonAIServer.Node.BaseZoneNode)node).Zone).OnTryPickItem += zone_onTryPickItem;
+            ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnUnitGotInstanceItem += zone_onUnitGotInstanceItem;
+            ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnUnitPickUnit += zone_onUnitPickUnit;
+            ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnSendMessageToGS += zone_onSendMessageToGS;
+            ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnTryPickItem += zone_onTryPickItem;
         }
        
         /// <summary>
@@ -134,9 +134,9 @@ namespace XmdsServerEdgeJS.Zone
                 node.Stop();
             }
 
-                // Unsubscribes the four zone handlers that Start added, so the zone no longer
-                // calls back into this object.
-                if (node != null && node.Zone != null)
+            // Unsubscribes the four zone handlers that Start added, so the zone no longer
+            // calls back into this object.
+            if (node != null && node.Zone != null)
             {
                 ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnUnitGotInstanceItem -= zone_onUnitGotInstanceItem;
                 ((CommonAI.Zone.Instance.InstanceZone)node.Zone).OnUnitPickUnit -= zone_onUnitPickUnit;

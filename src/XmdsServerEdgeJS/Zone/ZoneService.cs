@@ -657,8 +657,7 @@ namespace XmdsServerEdgeJS.Zone
 
         public void GetAllPlayerCount(Action<Exception, int> cb)
         {
-            int ret = PlayerCount;
-            cb(null, ret);
+            cb(null, PlayerCount);
         }
 
         public void ClearAllPlayers(Action<Exception, object> cb)

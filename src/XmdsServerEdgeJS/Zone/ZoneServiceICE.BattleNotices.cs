@@ -197,12 +197,12 @@ namespace XmdsServerEdgeJS.Zone
                         // the overload that passes all six values instead.
                         if (value1 == 0 && value2 == 0 && value3 == 0 && value4 == 0 && value5 == 0 && value6 == 0)
                         {
-                            XmdsCommonServer.Plugin.XmdsVirtual unit = (((CommonAI.Zone.Instance.InstanceUnit)(player.BindingActor)).Virtual as XmdsCommonServer.Plugin.XmdsVirtual);
+                            XmdsCommonServer.Plugin.XmdsVirtual unit = player.BindingActor.Virtual as XmdsCommonServer.Plugin.XmdsVirtual;
                             CommonAI.data.BattleFunction.GetInstance().TriggrBattleFunction(eventId, unit, unit);
                         }
                         else
                         {
-                            CommonAI.data.BattleFunction.GetInstance().TriggrBattleFunction(eventId, (((CommonAI.Zone.Instance.InstanceUnit)(player.BindingActor)).Virtual as XmdsCommonServer.Plugin.XmdsVirtual), value1, value2, value3, value4, value5, value6);
+                            CommonAI.data.BattleFunction.GetInstance().TriggrBattleFunction(eventId, player.BindingActor.Virtual as XmdsCommonServer.Plugin.XmdsVirtual, value1, value2, value3, value4, value5, value6);
                         }
                     }
                     catch (Exception e)
@@ -235,8 +235,6 @@ namespace XmdsServerEdgeJS.Zone
                 // queue; unitId is only meaningful inside the lambda and the outer value stays 0.
                 node.Node.QueueTaskAsync<CommonAI.Zone.ZoneEditor.EditorScene>((scene) =>
                 {
-                    CommonAI.Zone.Instance.InstanceUnit ret = null;
-
                     int type = data["type"];
                     float x = data["x"];
                     float y = data["y"];
@@ -254,7 +252,6 @@ namespace XmdsServerEdgeJS.Zone
                     // at (x, y) after joining.
                     scene.AddActor(actor);
                     actor.SetPosition(x, y);
-                    ret = actor;
 
                     cb(unitId);
                 });

@@ -12,7 +12,7 @@ namespace XmdsServerEdgeJS.Zone
         /// </summary>
         public void r2b_notify_setTeamData(string playerId, dynamic data)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player!=null)
             {
                 XmdsCommonServer.Message.TeamDataEventR2B msg = new XmdsCommonServer.Message.TeamDataEventR2B()
@@ -78,7 +78,7 @@ namespace XmdsServerEdgeJS.Zone
         /// </summary>
         public void r2b_get_canUseItem(string playerId, Action<bool> cb, Action<Exception> err)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player != null && player.BindingActor != null)
             {
                 XmdsCommonServer.Plugin.XmdsVirtual virtual_data = (XmdsCommonServer.Plugin.XmdsVirtual)player.BindingActor.Virtual;
@@ -212,7 +212,7 @@ namespace XmdsServerEdgeJS.Zone
         /// </summary>
         public void r2b_get_getPlayerData(string playerId,bool changeArea, Action<dynamic> cb, Action<Exception> err)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player != null && player.BindingActor!=null)
             {
                 var unit = player.BindingActor;
@@ -274,7 +274,7 @@ namespace XmdsServerEdgeJS.Zone
                 }
                 else
                 { 
-                    var player = getPlayer(playerId) as XmdsPlayer;
+                    var player = getPlayer(playerId);
                     if (player != null && player.BindingActor != null)
                     {
                         XmdsCommonServer.Plugin.XmdsVirtual_Player virtual_data = (XmdsCommonServer.Plugin.XmdsVirtual_Player)player.BindingActor.Virtual;
@@ -319,7 +319,7 @@ namespace XmdsServerEdgeJS.Zone
         /// </summary>
         public void r2b_get_getPlayerSkillCDTime(string playerId, Action<System.Collections.ArrayList> cb, Action<Exception> err)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player!=null)
             {
                 try
@@ -355,7 +355,7 @@ namespace XmdsServerEdgeJS.Zone
         //r2b_get_CanTalkWithNpc
         public void r2b_get_CanTalkWithNpc(string playerId, uint npcId, Action<dynamic> cb, Action<Exception> err)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player != null)
             {
                 CommonAI.Zone.Instance.InstancePlayer playerInstance = player.BindingActor;
@@ -390,7 +390,7 @@ namespace XmdsServerEdgeJS.Zone
         //r2b_get_getPlayerPKInfoData
         public void r2b_get_getPlayerPKInfoData(string playerId, Action<dynamic> cb, Action<Exception> err)
         {
-            XmdsPlayer player = getPlayer(playerId) as XmdsPlayer;
+            XmdsPlayer player = getPlayer(playerId);
             if (player != null && player.BindingActor != null)
             {
                 XmdsCommon.Plugin.XmdsUnitProperties property = player.BindingActor.Properties as XmdsCommon.Plugin.XmdsUnitProperties;
@@ -422,7 +422,7 @@ namespace XmdsServerEdgeJS.Zone
             if (node!=null)
             {
                 node.Node.QueueTaskAsync((CommonAI.Zone.ZoneEditor.EditorScene zone) => {
-                    CommonAI.Zone.Instance.InstanceUnit player = zone.getPlayerByUUID(playerId.ToString());                    
+                    CommonAI.Zone.Instance.InstanceUnit player = zone.getPlayerByUUID(playerId);                    
                     if (player != null)
                     {
                         CommonAI.Zone.UnitGuardAction action = new CommonAI.Zone.UnitGuardAction();

@@ -104,7 +104,7 @@ namespace XmdsServerEdgeJS.Zone
             XmdsPlayer player = getPlayer(playerId);
             if (player != null)
             {
-                XmdsInstancePlayer instancePlayer = (player.getInstancePlayer() as XmdsInstancePlayer);
+                XmdsInstancePlayer instancePlayer = player.getInstancePlayer() as XmdsInstancePlayer;
                 // Players not loaded into an instance as XmdsInstancePlayer are skipped without
                 // notice.
                 if (instancePlayer == null)
@@ -118,11 +118,11 @@ namespace XmdsServerEdgeJS.Zone
                 if (data != null)
                 {
                     skillData = new SkillLevelData();
-                    skillData.SkillLevel = ((dynamic)data).level;
-                    skillData.TalentSkillLevel1 = ((dynamic)data).talentLevel[0];
-                    skillData.TalentSkillLevel2 = ((dynamic)data).talentLevel[1];
-                    skillData.TalentSkillLevel3 = ((dynamic)data).talentLevel[2];
-                    skillData.skillType = (XmdsSkillType)((dynamic)data).skillType;
+                    skillData.SkillLevel = data.level;
+                    skillData.TalentSkillLevel1 = data.talentLevel[0];
+                    skillData.TalentSkillLevel2 = data.talentLevel[1];
+                    skillData.TalentSkillLevel3 = data.talentLevel[2];
+                    skillData.skillType = (XmdsSkillType)data.skillType;
                 }
                 instancePlayer.PlayerChangeSkill(oldSkillID, newSkillID, skillData);
             }

@@ -83,9 +83,8 @@ namespace XmdsServerEdgeJS.Zone {
             if (player != null) {
                 player.ReceiveMsgR2B(r2b);
                 if (player.BindingObject != null && player.BindingObject.BindingActor != null) {
-                    // This cast throws if the bound actor is not an InstanceUnit or its Virtual is
-                    // not an XmdsVirtual_Player.
-                    XmdsCommonServer.Plugin.XmdsVirtual_Player virtualPlayer = (XmdsCommonServer.Plugin.XmdsVirtual_Player)((InstanceUnit)player.BindingObject.BindingActor).Virtual;
+                    // This cast throws if the bound actor's Virtual is not an XmdsVirtual_Player.
+                    XmdsCommonServer.Plugin.XmdsVirtual_Player virtualPlayer = (XmdsCommonServer.Plugin.XmdsVirtual_Player)player.BindingObject.BindingActor.Virtual;
                     if (virtualPlayer != null && virtualPlayer.GetPet() != null) {
                         hp = virtualPlayer.GetPet().mUnit.CurrentHP;
                     }
