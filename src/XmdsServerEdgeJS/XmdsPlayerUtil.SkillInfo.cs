@@ -5,7 +5,6 @@ using CommonAIServer;
 using CommonLang;
 using System;
 using System.Collections.Generic;
-using System.Net.Sockets;
 using XmdsCommon.Plugin;
 
 namespace XmdsServerEdgeJS

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting;
 using CommonLang;
 using CommonLang.Log;
 using BattleIce;

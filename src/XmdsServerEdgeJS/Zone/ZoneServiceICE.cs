@@ -3,7 +3,6 @@ using CommonAI.Zone.Instance;
 using CommonAIServer;
 using System;
 using System.Collections.Generic;
-using System.Runtime.ConstrainedExecution;
 using XmdsCommon.Message;
 using XmdsCommon.Plugin;
 using XmdsCommonServer.Message;
